@@ -17,6 +17,16 @@ namespace Product
         public const long DEF_MEAS_TIMEOUT = 10000000; //1e7 (Note: 10.0E+6 is double)
 
         /// <summary>
+        /// Index into strModels.
+        /// </summary>
+        public enum MODEL { IM3536, IM7581, OTHER }
+
+        /// <summary>
+        /// Stored in the settings as an int.
+        /// </summary>
+        public enum COMMTYPE { RS232C, USB, LAN }
+
+        /// <summary>
         /// Created in the constructor so that intf is never null, and replaced with a new object by
         /// every OpenInterface.
         /// </summary>
