@@ -1264,7 +1264,7 @@ namespace SA2633
             switch (status)
             {
                 case CORR_STATUS.OK:
-                    msg = tmp + Properties.Resources.msgCorrCompleted;
+                    msg = string.Format(Properties.Resources.msgCorrCompleted, tmp);
                     text = tmp + Properties.Resources.statusCorrOK;
                     messageIcon = MessageBoxIcon.None;
                     break;
@@ -1277,7 +1277,7 @@ namespace SA2633
                     break;
 
                 case CORR_STATUS.CANCEL:
-                    msg = tmp + Properties.Resources.msgCorrCanceled;
+                    msg = string.Format(Properties.Resources.msgCorrCanceled, tmp);
                     text = tmp + Properties.Resources.statusCorrCANCEL;
                     messageIcon = MessageBoxIcon.Information;
                     break;

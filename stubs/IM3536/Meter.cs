@@ -20,6 +20,7 @@ namespace MeterStandIn
         const double FreqMin = 4.0, FreqMax = 8.0E+6;
         const double SourceResistance = 100.0;
         const int CorrectionMilliseconds = 3000;
+        const int MeasureMilliseconds = 20;
 
         public volatile string Terminals = "dut";
 
@@ -155,6 +156,7 @@ namespace MeterStandIn
                         esr |= 0x10;
                     return null;
                 case "MEASURE?":
+                    Thread.Sleep(MeasureMilliseconds);
                     double rs, x;
                     Impedance(out rs, out x);
                     double z = Math.Sqrt(rs * rs + x * x);
