@@ -742,7 +742,7 @@ namespace SA2633
                 if (retIM3536)
                 {
                     InvokeTextBoxStatus(Properties.Resources.statusComConnectOK);
-                    MessageBox.Show(Properties.Resources.msgComConfirmed, Properties.Resources.strAppModel);
+                    MessageBox.Show(string.Format(Properties.Resources.msgComConfirmed, 1), Properties.Resources.strAppModel);
                 }
                 else
                 {

@@ -60,6 +60,21 @@ namespace SA2633.Tests
         }
 
         [Fact]
+        public void ClearingTheCompensationDateShowsDashes()
+        {
+            Settings.Default.CorrDatetime = new System.DateTime(2026, 1, 2, 3, 4, 0);
+            Settings.Default.CorrDatetimeEnable = true;
+            using (var form = new FormMain())
+            {
+                form.Show();
+                Assert.EndsWith("2026/01/02 03:04", form.Controls["textBoxCorr"].Text);
+                MeterTests.Call(form, "ButtonClearCorrDateClick", null, System.EventArgs.Empty);
+                Assert.EndsWith("----", form.Controls["textBoxCorr"].Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void MenuScreensAreLaidOutAndLabelled()
         {
             Settings.Default.Language = "en-US";
