@@ -12,7 +12,7 @@ namespace SA2633.Tests
         public void FormsAndMessagesFollowTheLanguageSetting(string language, string startLabel, string open, string checkButton)
         {
             Settings.Default.Language = language;
-            using (var main = new FormMain())
+            using (var main = StartTests.LaterStart())
             using (var device = new FormOptDevice(main))
             {
                 Assert.Equal(checkButton, main.Controls["buttonCheckCom"].Text);

@@ -31,7 +31,7 @@ namespace SA2633.Tests
             Settings.Default.SetCommIm3536LanIp = "127.0.0.1";
             Settings.Default.SetCommIm3536LanPort = port;
             meter.Terminals = "dut";
-            form = new FormMain();
+            form = StartTests.LaterStart();
             form.productIM3536 = new Product.IM3536();
         }
 

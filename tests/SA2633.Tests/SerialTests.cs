@@ -3,10 +3,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Threading;
+using System.Windows.Forms;
 using Communication;
 using MeterStandIn;
 using SA2633.Properties;
 using Xunit;
+using static SA2633.Tests.StartTests;
 
 namespace SA2633.Tests
 {
@@ -82,6 +84,37 @@ namespace SA2633.Tests
             Assert.True(product.SendQueryMsg(":MONItor?"));
             Assert.Contains(",", product.ReceiveBuf);
             product.CloseInterface();
+        }
+
+        [Fact]
+        public void CommSettingsOkStoresTheChoiceAndRenewsTheMeter()
+        {
+            Settings.Default.SetCommIm3536Interface = (int)Product.Product.COMMTYPE.LAN;
+            Settings.Default.SetCommIm3536Rs232cPort = "COM1";
+            Settings.Default.SetCommIm3536Rs232cSpeed = "9600";
+            Settings.Default.SetCommIm3536LanIp = "";
+            Settings.Default.SetCommIm3536LanPort = 3500;
+            using (var main = LaterStart())
+            using (var comm = new FormOptComm(main))
+            {
+                var before = main.productIM3536;
+                comm.Show();
+                Find<RadioButton>(comm, "radioButtonRs232c").Checked = true;
+                Find<ComboBox>(comm, "comboBoxPort").SelectedItem = "(COM9) USB Serial Port";
+                Find<ComboBox>(comm, "comboBoxSpeed").SelectedItem = "19200";
+                Find<TextBox>(comm, "textBoxIp").Text = " 127.0.0.1 ";
+                Find<NumericUpDown>(comm, "numericUpDownLanPort").Value = 3600;
+                Find<Button>(comm, "buttonOK").PerformClick();
+
+                Assert.Equal((int)Product.Product.COMMTYPE.RS232C, Settings.Default.SetCommIm3536Interface);
+                Assert.Equal("COM9", Settings.Default.SetCommIm3536Rs232cPort);
+                Assert.Equal("19200", Settings.Default.SetCommIm3536Rs232cSpeed);
+                Assert.Equal("127.0.0.1", Settings.Default.SetCommIm3536LanIp);
+                Assert.Equal(3600, Settings.Default.SetCommIm3536LanPort);
+                Assert.NotSame(before, main.productIM3536);
+                Assert.True(main.productIM3536.OpenInterface(), main.productIM3536.ErrorMsg);
+                main.productIM3536.CloseInterface();
+            }
         }
     }
 }

@@ -10,6 +10,18 @@ namespace SA2633.Tests
 {
     public class StartTests
     {
+        /// <summary>A start after the first one, which leaves the settings as the test set them.</summary>
+        internal static FormMain LaterStart()
+        {
+            Settings.Default.IsFinishUpgraded = true;
+            return new FormMain();
+        }
+
+        internal static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
         /// <summary>
         /// Every visible control of a shown form has a size, lies inside the client area, carries a text
         /// or an image, and does not overlap a sibling.
@@ -64,7 +76,7 @@ namespace SA2633.Tests
         {
             Settings.Default.CorrDatetime = new System.DateTime(2026, 1, 2, 3, 4, 0);
             Settings.Default.CorrDatetimeEnable = true;
-            using (var form = new FormMain())
+            using (var form = LaterStart())
             {
                 form.Show();
                 Assert.EndsWith("2026/01/02 03:04", form.Controls["textBoxCorr"].Text);
@@ -78,7 +90,7 @@ namespace SA2633.Tests
         public void MenuScreensAreLaidOutAndLabelled()
         {
             Settings.Default.Language = "en-US";
-            using (var main = new FormMain())
+            using (var main = LaterStart())
             {
                 foreach (Form screen in new Form[] { new FormOptApp(), new FormOptComm(main), new FormOptDevice(main), new FormVersion() })
                 {
