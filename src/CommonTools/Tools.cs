@@ -98,9 +98,9 @@ namespace CommonTools
             {
                 // The fallback keeps the whole stem, including any bracket that did not parse, so
                 // "a(x).txt" becomes "a(x)(1).txt".
-                newFileName = Path.GetDirectoryName(oldFileName)
-                + "\\" + Path.GetFileNameWithoutExtension(oldFileName)
-                + "(" + 1.ToString() + ")" + strExt;
+                newFileName = Path.Combine(Path.GetDirectoryName(oldFileName),
+                Path.GetFileNameWithoutExtension(oldFileName)
+                + "(" + 1.ToString() + ")" + strExt);
             }
         }
         /// <summary>

@@ -17,7 +17,7 @@ namespace Communication
     {
         /// <summary>
         /// Cache filled by GetComportNames. Nothing in this class clears it after construction, so
-        /// repeated calls add to it.
+        /// repeated calls add the ports not stored yet.
         /// </summary>
         private List<DeviceInfo> dinfo = new List<DeviceInfo>();
 
@@ -68,7 +68,8 @@ namespace Communication
                                 if (!String.IsNullOrWhiteSpace(di.idn))
                                 {
                                     refresh = false;
-                                    dinfo.Add(di);
+                                    if (!dinfo.Contains(di))
+                                        dinfo.Add(di);
                                 }
                             }
                         }

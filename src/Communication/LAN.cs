@@ -74,6 +74,7 @@ namespace Communication
             }
             catch (Exception e)
             {
+                LanSocket.Close();
                 throw e;
             }
         }

@@ -104,14 +104,16 @@ namespace Product
                     intf = new RS_232C();
                     var port = new Comport();
                     buf = port.GetMyModelPortName(this.strModelName);
-                    // If no port is found, the method returns false before IsOpen and errorMsg are
-                    // updated.
+                    // If no port is found, the method returns false with IsOpen cleared and errorMsg
+                    // asking to check the port.
                     if (buf != "")
                     {
                         usbPort = buf;
                     }
                     else
                     {
+                        IsOpen = false;
+                        errorMsg = GetInterfaceInfo() + SA2633.Properties.Resources.msgComCheckComPort;
                         return false;
                     }
                     ret = intf.OpenInterface(usbPort, this.usbSpeed);

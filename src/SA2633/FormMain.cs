@@ -305,7 +305,11 @@ namespace SA2633
                     // to en-US. zh-CN can be chosen only from the language menu.
                     if (File.Exists(langFile))
                     {
-                        string lang = new StreamReader(langFile).ReadLine();
+                        string lang;
+                        using (StreamReader reader = new StreamReader(langFile))
+                        {
+                            lang = reader.ReadLine();
+                        }
                         switch (lang)
                         {
                             case "English":
@@ -768,7 +772,8 @@ namespace SA2633
         // 計測開始ボタン
         private async void ButtonStart_Click(object sender, EventArgs e)
         {
-            // Becomes true only when the interface opens and Measurement then reports success.
+            // Becomes true only when the interface opens, Measurement then reports success and the
+            // CSV is written.
             bool retIM3536 = false;
 
             // フォーム状態更新
@@ -863,13 +868,18 @@ namespace SA2633
 
                             productIM3536.Initialise();
                             // Measurement receives this form; the CSV is written only when it
-                            // returns true, still on the worker thread.
+                            // returns true, still on the worker thread, and a failed write counts
+                            // as a failed sweep.
                             retIM3536 = productIM3536.Measurement(this);
                             if (retIM3536)
                             {
-                                SaveIM3536Data2CSV();
+                                retIM3536 = SaveIM3536Data2CSV();
                             }
                         });
+                    }
+                    else
+                    {
+                        retIM3536 = false;
                     }
 
                     // 計測終了処理
@@ -942,10 +952,19 @@ namespace SA2633
         private void ButtonStop_Click(object sender, EventArgs e)
         {
             // Cancels whichever token is current, the sweep's or a compensation loop's; the loops
-            // set it to null when they finish, hence the check.
-            if (MetaData.m_CancelToken != null)
+            // dispose it and set it to null when they finish, hence the copy, the check and the
+            // catch.
+            CancellationTokenSource cancelToken = MetaData.m_CancelToken;
+            if (cancelToken != null)
             {
-                MetaData.m_CancelToken.Cancel();
+                try
+                {
+                    cancelToken.Cancel();
+                }
+                catch (ObjectDisposedException)
+                {
+                    //特に何もしない
+                }
             }
 
             // Set in every case, so the sweep logic sees the stop even when no token exists.
@@ -1425,10 +1444,10 @@ namespace SA2633
         /// <summary>
         /// Overwrites the chosen file (append is false) in Shift_JIS with a header row and one row
         /// per point. The separator is a comma or semicolon from CsvSeparatorComma, and
-        /// CsvDecimalPeriod false turns decimal points into commas. Any exception is caught and
-        /// dropped here.
+        /// CsvDecimalPeriod false turns decimal points into commas. Returns false when writing
+        /// fails.
         /// </summary>
-        private void SaveIM3536Data2CSV()
+        private bool SaveIM3536Data2CSV()
         {
             bool append = false;
             Encoding enc = Encoding.GetEncoding("shift_jis");
@@ -1479,8 +1498,9 @@ namespace SA2633
             }
             catch
             {
-
+                return false;
             }
+            return true;
         }
 
         /// <summary>

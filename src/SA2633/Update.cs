@@ -63,7 +63,15 @@ namespace SA2633
             }
             if (!CheckLatestVersion())
             {
-                if (dispmsg)
+                // No version data means the version file could not be downloaded or read.
+                if (dispmsg && latest_ver_setup == null)
+                {
+                    MessageBox.Show(Properties.Resources.msgUpdateDownloadFailed,
+                        Properties.Resources.strAppModel,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+                }
+                else if (dispmsg)
                 {
                     MessageBox.Show(string.Format(Properties.Resources.msgUpdateLatestVersion, GetVersionString(Application.ProductVersion)),
                         Properties.Resources.strAppModel,
@@ -134,9 +142,10 @@ namespace SA2633
                 // 一時フォルダ上のファイルパス
                 string file_name_latest_ver = Path.Combine(FolderTemporary, FileVersionLocal);
 
-                webclient = new WebClient();
-                webclient.DownloadFile(UriLatestSetup, file_name_latest_ver);
-                webclient.Dispose();
+                using (webclient = new WebClient())
+                {
+                    webclient.DownloadFile(UriLatestSetup, file_name_latest_ver);
+                }
 
                 string json_data = "";
                 using (StreamReader sr = new StreamReader(file_name_latest_ver, System.Text.Encoding.UTF8))
@@ -147,7 +156,7 @@ namespace SA2633
                 latest_ver_setup = null;
                 latest_ver_setup = Json2Object<LatestVersionSetup>(json_data);
 
-                Console.WriteLine(latest_ver_setup.SetupLists[0].SetupName);
+                Console.WriteLine(latest_ver_setup?.SetupLists?.FirstOrDefault()?.SetupName);
 
                 File.Delete(file_name_latest_ver);
 
@@ -172,6 +181,7 @@ namespace SA2633
             }
             catch (Exception)
             {
+                latest_ver_setup = null;
                 return false;
             }
 
@@ -337,7 +347,7 @@ namespace SA2633
             {
                 // 一時フォルダ上のファイルパス
                 string file_name_latest_setup = GetSetupFilePath();
-                Uri uri = new Uri(string.Format("{0}/{1}", UriLatestSetupRoot, latest_ver_setup.SetupLists[0].SetupName));
+                Uri uri = new Uri(string.Format("{0}{1}", UriLatestSetupRoot, latest_ver_setup.SetupLists[0].SetupName));
 
                 progress = new FormProgress();
                 progress.Label = Properties.Resources.msgUpdateDownloading;
@@ -350,6 +360,13 @@ namespace SA2633
             }
             catch (Exception)
             {
+                progress?.Close();
+                MessageBox.Show(
+                        Properties.Resources.msgUpdateDownloadFailed,
+                        Properties.Resources.strAppModel,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error
+                );
             }
         }
 
@@ -419,8 +436,14 @@ namespace SA2633
                 Process.Start(GetSetupFilePath());
                 Program.CloseForm(formMain);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(
+                        ex.Message,
+                        Properties.Resources.strAppModel,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error
+                );
             }
         }
 

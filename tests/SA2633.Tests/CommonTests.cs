@@ -28,6 +28,8 @@ namespace SA2633.Tests
             Assert.Equal(-1.3, Tools.ToHalfAdjust(-1.25, 1));
             Tools.ConvFileName4CopyWithBrackets("d\\a(3).txt", out string next);
             Assert.Equal("d\\a(4).txt", next);
+            Tools.ConvFileName4CopyWithBrackets("a(x).txt", out next);
+            Assert.Equal("a(x)(1).txt", next);
         }
 
         [Fact]

@@ -141,6 +141,63 @@ namespace SA2633.Tests
             Settings.Default.CsvDecimalPeriod = true;
         }
 
+        /// <summary>
+        /// Clicks Start as a user does: the save dialog takes file (after Stop when stop is set), each
+        /// message box is answered with OK, and the status line is returned once the form is idle again.
+        /// </summary>
+        string Start(string file, bool stop)
+        {
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null)
+                    return;
+                if (dialog.Text == Resources.TitleSaveFileDialog)
+                {
+                    dialog.Controls.OfType<ComboBox>().First(c => c.Text == FormMain.MetaData.Sfd.FileName).Text = file;
+                    if (stop)
+                        Call(form, "ButtonStop_Click", null, EventArgs.Empty);
+                }
+                if (dialog.AcceptButton != null)
+                    dialog.BeginInvoke(new Action(dialog.AcceptButton.PerformClick));
+                else
+                    dialog.DialogResult = DialogResult.OK;
+            };
+            try
+            {
+                form.Show();
+                timer.Start();
+                Call(form, "ButtonStart_Click", null, EventArgs.Empty);
+                for (int i = 0; i < 600 && FormMain.MetaData.FormStatus != FormMain.FORM_STATUS.NORM; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                return form.Controls["textBoxStatus"].Text;
+            }
+            finally
+            {
+                timer.Dispose();
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        [Fact]
+        public void StartReportsAStopBeforeTheSweepAndAFailedWriteAsNotFinished()
+        {
+            Settings.Default.SetDeviceIm3536StartFreq = 100;
+            Settings.Default.SetDeviceIm3536StopFreq = 1000;
+            Settings.Default.SetDeviceIm3536DataCount = 2;
+            string file = Path.GetTempFileName();
+            Assert.Equal(Resources.statusMeasCANCEL, Start(file, true));
+            Assert.Equal(0, new FileInfo(file).Length);
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))     // held by another program
+                Assert.Equal(Resources.statusMeasERROR, Start(file, false));
+        }
+
         [Fact]
         public void SweepStopsOnARefusedFrequencyAndOnStop()
         {
