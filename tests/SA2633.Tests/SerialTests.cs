@@ -78,6 +78,7 @@ namespace SA2633.Tests
         {
             Settings.Default.SetCommIm3536Interface = (int)commtype;
             Settings.Default.SetCommIm3536Rs232cPort = "COM9";
+            Settings.Default.SetCommIm3536Rs232cSpeed = "9600";
             Settings.Default.SetCommIm3536UsbPort = "COM1";
             var product = new Product.IM3536();
             Assert.True(product.OpenInterface(), product.ErrorMsg);
