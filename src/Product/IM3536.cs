@@ -143,8 +143,8 @@ namespace Product
             if (connErrorState != 0)
             {
                 // An execution error means the meter refused the frequency, so the status is
-                // FAIL_FREQ. Any other set bit, or a failed status query (CheckESR returns 4),
-                // gives FAIL_MEAS.
+                // FAIL_FREQ. Any other set bit, or a failed status query (CheckESR returns
+                // ESR_QYE), gives FAIL_MEAS.
                 if ((connErrorState & ESR_EXE) != 0)
                 {
                     FormMain.MetaData.MeasStatusIM3536 = FormMain.MEAS_STATUS.FAIL_FREQ;
@@ -218,7 +218,7 @@ namespace Product
         /// <returns>測定時のステータスのコメント</returns>
         private string MeasurementOneFerquency(int i, double frequency, out bool isSuccess)
         {
-            string length;
+            string strFreq;
             string msg;
             string strBuf = "";
 
@@ -243,9 +243,9 @@ namespace Product
 
             //;:FREQuency?	--->frequency はここで
             SendQueryMsg(":FREQuency?", 1000);
-            // length holds the :FREQuency? reply, so column 0 stores the frequency the meter
-            // reports rather than the value requested.
-            length = ReceiveBuf;
+            // strFreq holds the :FREQuency? reply, so the FREQ column stores the frequency the
+            // meter reports rather than the value requested.
+            strFreq = ReceiveBuf;
 
             // Trigger and read are sent in one message with a 20000 timeout, longer than any other
             // command here.
@@ -265,20 +265,20 @@ namespace Product
                 string[] bufrd = msg.Split(',');
                 // Each column grows by one entry per point, so after N points every filled column
                 // holds N values. Array.Resize also creates the array when it is null.
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[0], i + 1);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.FREQ], i + 1);
                 // double.Parse throws on text that is not a number, and a reply with fewer than
                 // five fields throws when it is indexed.
-                FormMain.MeasuredData.DataIM3536[0][i] = double.Parse(length, CultureInfo.InvariantCulture);
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[1], i + 1);
-                FormMain.MeasuredData.DataIM3536[1][i] = double.Parse(bufrd[1], CultureInfo.InvariantCulture);
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[2], i + 1);
-                FormMain.MeasuredData.DataIM3536[2][i] = double.Parse(bufrd[2], CultureInfo.InvariantCulture);
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[3], i + 1);
-                FormMain.MeasuredData.DataIM3536[3][i] = double.Parse(bufrd[3], CultureInfo.InvariantCulture);
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[4], i + 1);
-                FormMain.MeasuredData.DataIM3536[4][i] = double.Parse(bufrd[4], CultureInfo.InvariantCulture);
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[5], i + 1);
-                FormMain.MeasuredData.DataIM3536[5][i] = double.Parse(bufrd[0], CultureInfo.InvariantCulture);
+                FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.FREQ][i] = double.Parse(strFreq, CultureInfo.InvariantCulture);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.PARA_RS], i + 1);
+                FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.PARA_RS][i] = double.Parse(bufrd[1], CultureInfo.InvariantCulture);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.PARA_X], i + 1);
+                FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.PARA_X][i] = double.Parse(bufrd[2], CultureInfo.InvariantCulture);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.PARA_Z], i + 1);
+                FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.PARA_Z][i] = double.Parse(bufrd[3], CultureInfo.InvariantCulture);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.PARA_PH], i + 1);
+                FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.PARA_PH][i] = double.Parse(bufrd[4], CultureInfo.InvariantCulture);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.STATUS_MEAS], i + 1);
+                FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.STATUS_MEAS][i] = double.Parse(bufrd[0], CultureInfo.InvariantCulture);
                 Array.Resize(ref FormMain.MeasuredData.TimeStampIM3536, i + 1);
                 FormMain.MeasuredData.TimeStampIM3536[i] = System.DateTime.Now;
                 // Codes "0", "2" and "3" add nothing; any other code, such as "1", becomes this
@@ -302,23 +302,23 @@ namespace Product
             if (msg.Length > 0)
             {
                 string[] bufrd = msg.Split(',');
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[6], i + 1);
-                FormMain.MeasuredData.DataIM3536[6][i] = double.Parse(bufrd[0], CultureInfo.InvariantCulture);
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[7], i + 1);
-                FormMain.MeasuredData.DataIM3536[7][i] = double.Parse(bufrd[1], CultureInfo.InvariantCulture);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.ACMONI_V], i + 1);
+                FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.ACMONI_V][i] = double.Parse(bufrd[0], CultureInfo.InvariantCulture);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.ACMONI_I], i + 1);
+                FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.ACMONI_I][i] = double.Parse(bufrd[1], CultureInfo.InvariantCulture);
 
-                Array.Resize(ref FormMain.MeasuredData.DataIM3536[8], i + 1);
+                Array.Resize(ref FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.FLAG_VLIMERR], i + 1);
                 // Flag 1 is set when the monitored value is below the CV level times the
                 // threshold. For example, with a level of 1.0 and a threshold of 0.01, a reading
                 // of 0.005 gives 1 and 0.02 gives 0.
-                if (Math.Abs(FormMain.MeasuredData.DataIM3536[6][i]) 
+                if (Math.Abs(FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.ACMONI_V][i]) 
                     < Math.Abs(FormMain.MetaData.CVLevelIM3536) * FormMain.MetaData.CVLevelThresholdForIacLimitterIM3536)
                 {
-                    FormMain.MeasuredData.DataIM3536[8][i] = 1.0; //CC以下になった
+                    FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.FLAG_VLIMERR][i] = 1.0; //CC以下になった
                 }
                 else
                 {
-                    FormMain.MeasuredData.DataIM3536[8][i] = 0.0;
+                    FormMain.MeasuredData.DataIM3536[(int)FormMain.IM3536_DATA.FLAG_VLIMERR][i] = 0.0;
                 }
             }
 
@@ -375,7 +375,7 @@ namespace Product
             if (!SendQueryMsg(@"*ESR?", 1000))
             {
                 //クエリ失敗ならエラーを返す
-                return 4;
+                return ESR_QYE;
             }
 
             // A reply that is not a byte-sized number makes byte.Parse throw FormatException or
