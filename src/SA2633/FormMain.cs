@@ -66,9 +66,9 @@ namespace SA2633
             /// Overwritten from Settings before every sweep, together with the start and stop
             /// frequencies below.
             /// </summary>
-            public static int NumFrequencyIM3536 = 500;
-            public static double FrequencyStartIM3536 = 4;
-            public static double FrequencyStopIM3536 = 8e6;
+            public static int NumFrequencyIM3536 = Product.IM3536.SWEEP_COUNT_DEFAULT;
+            public static double FrequencyStartIM3536 = Product.IM3536.FREQ_START_IM3536;
+            public static double FrequencyStopIM3536 = Product.IM3536.FREQ_STOP_IM3536;
             /// <summary>
             /// Fixed buffer of 1000 entries; the sweep fills only the first NumFrequencyIM3536 of
             /// them, so the configured point count has to stay within that length.
@@ -862,7 +862,7 @@ namespace SA2633
                                 // start to stop. With start 10, stop 1000 and 3 points, i = 0, 1,
                                 // 2 gives log values 1, 2, 3, that is 10, 100 and 1000 Hz; the
                                 // first and last points equal start and stop.
-                                logF = Math.Log10(MetaData.FrequencyStartIM3536) + ((double)i / (double)(MetaData.NumFrequencyIM3536 - 1) * (Math.Log10(MetaData.FrequencyStopIM3536) - Math.Log10(MetaData.FrequencyStartIM3536)));
+                                logF = Math.Log10(MetaData.FrequencyStartIM3536) + ((double)i / (MetaData.NumFrequencyIM3536 - 1) * (Math.Log10(MetaData.FrequencyStopIM3536) - Math.Log10(MetaData.FrequencyStartIM3536)));
                                 MetaData.FrequenciesIM3536[i] = Math.Pow(10.0, logF);
                             }
 
@@ -1468,13 +1468,13 @@ namespace SA2633
                                             MetaData.StrCsvDataHeader[(int)IM3536_DATA.ACMONI_V] + separator +
                                             MetaData.StrCsvDataHeader[(int)IM3536_DATA.ACMONI_I] + separator +
                                             MetaData.StrCsvDataHeader[(int)IM3536_DATA.FLAG_VLIMERR] + separator +
-                                            MetaData.StrCsvDataHeader[9]
+                                            MetaData.StrCsvDataHeader[(int)IM3536_DATA.NUM_IM3536_DATA]
                                             );
                     // 書き込み
                     sw.WriteLine(data);
 
                     // データ文字列の生成
-                    for (int i = 0; i < MeasuredData.DataIM3536[0].Length; i++)
+                    for (int i = 0; i < MeasuredData.DataIM3536[(int)IM3536_DATA.FREQ].Length; i++)
                     {
                         // Columns follow the header order. Each number goes through
                         // ConvDoubleToString, and the timestamp uses InvariantCulture, so its

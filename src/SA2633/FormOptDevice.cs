@@ -52,9 +52,9 @@ namespace SA2633
         /// <param name="e"></param>
         private void buttonInit_Click(object sender, EventArgs e)
         {
-            this.textBoxIM3536StartFreq.Text = StringExtensions.StringExtensions.ValueToString(4d, "F2");
-            this.textBoxIM3536StopFreq.Text = StringExtensions.StringExtensions.ValueToString(8.0E+6, "F2");
-            this.numericUpDownIM3536DataNum.Value = 500;
+            this.textBoxIM3536StartFreq.Text = StringExtensions.StringExtensions.ValueToString(Product.IM3536.FREQ_START_IM3536, "F2");
+            this.textBoxIM3536StopFreq.Text = StringExtensions.StringExtensions.ValueToString(Product.IM3536.FREQ_STOP_IM3536, "F2");
+            this.numericUpDownIM3536DataNum.Value = Product.IM3536.SWEEP_COUNT_DEFAULT;
         }
 
         /// <summary>
@@ -76,12 +76,12 @@ namespace SA2633
             }
             int data_count = (int)this.numericUpDownIM3536DataNum.Value;
 
-            if (start < 4d || start > 10.0E+6D)
+            if (start < Product.IM3536.FREQ_START_IM3536_01 || start > Product.IM3536.FREQ_STOP_IM3536_01)
             {
                 MessageBox.Show(Properties.Resources.msgDeviceStartErr, Properties.Resources.strAppModel, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (stop < 4d || stop > 10.0E+6D)
+            if (stop < Product.IM3536.FREQ_START_IM3536_01 || stop > Product.IM3536.FREQ_STOP_IM3536_01)
             {
                 MessageBox.Show(Properties.Resources.msgDeviceStopErr, Properties.Resources.strAppModel, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
