@@ -23,7 +23,6 @@ namespace SA2633
         /// </summary>
         public LatestVersionSetup()
         {
-            SetupList setup_list = new SetupList();
         }
 
         /// <summary>
