@@ -6,7 +6,7 @@ namespace SA2633
 {
     partial class FormOptDevice
     {
-        private IContainer components;
+        private IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {
@@ -19,7 +19,7 @@ namespace SA2633
 
         #region 
         private void InitializeComponent()
-{
+        {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormOptDevice));
             this.label1 = new System.Windows.Forms.Label();
             this.textBoxIM3536StartFreq = new System.Windows.Forms.TextBox();
