@@ -153,7 +153,7 @@ namespace Product
         /// The timeout value is passed to the interface unchanged. On failure the reply buffer is
         /// cleared so that an old reply cannot be read as new.
         /// </summary>
-        public bool SendQueryMsg(string strMsg, long timeout = 5000)
+        public bool SendQueryMsg(string strMsg, long timeout = Communication.Communication.DEF_TIMEOUT)
         {
             bool ret = intf.SendQueryMsg(strMsg, timeout);
             if (ret)
@@ -171,14 +171,14 @@ namespace Product
         }
 
         /// <summary>
-        /// Each command gets a 5000 timeout, and sending stops at the first failure. Commands
-        /// already sent stay in effect on the instrument.
+        /// Each command gets the DEF_TIMEOUT wait, and sending stops at the first failure.
+        /// Commands already sent stay in effect on the instrument.
         /// </summary>
         public bool SendQueryMsg(List<string> strMsg)
         {
             for (int i = 0; i < strMsg.Count; i++)
             {
-                if (!SendQueryMsg(strMsg[i], 5000))
+                if (!SendQueryMsg(strMsg[i], Communication.Communication.DEF_TIMEOUT))
                 {
                     //GetErrorMsg
                     errorMsg = GetInterfaceInfo() + intf.ErrMsg;
