@@ -70,7 +70,7 @@ namespace Communication
                 // thrown SocketException turns that into an error message like any other failure.
                 // A connect that fails sooner makes Wait throw instead.
                 if (!LanSocket.ConnectAsync(ip, Convert.ToInt32(port)).Wait(timeOutMs))
-                    throw new System.Net.Sockets.SocketException(10060);
+                    throw new SocketException((int)SocketError.TimedOut);
             }
             catch (Exception e)
             {
